@@ -1,0 +1,53 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace BilisimLigi
+{
+    /// <summary>
+    /// Lists the saved leagues, the .db files in the application folder, and opens one in the main
+    /// panel.
+    /// </summary>
+    public class FrmLoadLeague : Form
+    {
+        private ListBox lstLeagues;
+
+        public FrmLoadLeague()
+        {
+            Name = "FrmLoadLeague";
+            Text = "Kayıtlı Lig Aç";
+            Size = new Size(360, 420);
+
+            lstLeagues = new ListBox { Name = "lstLeagues", Dock = DockStyle.Fill, Font = new Font("Segoe UI", 11F) };
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.db").OrderBy(f => f))
+            {
+                lstLeagues.Items.Add(Path.GetFileNameWithoutExtension(file));
+            }
+
+            Button btnOpen = new Button { Name = "btnOpen", Text = "Seçili Ligi Aç", Dock = DockStyle.Bottom, Height = 50, BackColor = Color.SteelBlue, FlatStyle = FlatStyle.Flat, Font = new Font("Segoe UI", 9F, FontStyle.Bold) };
+            btnOpen.FlatAppearance.BorderSize = 0;
+            btnOpen.Click += btnOpen_Click;
+
+            Controls.Add(lstLeagues);
+            Controls.Add(btnOpen);
+        }
+
+        private void btnOpen_Click(object? sender, EventArgs e)
+        {
+            if (lstLeagues.SelectedItem == null)
+            {
+                MessageBox.Show("Lütfen açmak istediğiniz ligi listeden seçin.", "Uyarı", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            DatabaseHelper.SetAndInitializeDatabase(lstLeagues.SelectedItem.ToString() ?? "");
+
+            // Setup and this dialog are hidden, not closed, as FrmSetup does before the main panel.
+            Application.OpenForms["FrmSetup"]?.Hide();
+            this.Hide();
+            new FrmMain().ShowDialog();
+        }
+    }
+}
