@@ -13,49 +13,46 @@ namespace BilisimLigi
     /// </summary>
     public class FrmManualGroup : Form
     {
-        private DataGridView dgvAssignments;
+        private List<string> students;
         private int groupCount;
+        private List<ComboBox> groupChoices = new List<ComboBox>();
 
         public FrmManualGroup(List<string> students, int groupCount)
         {
+            this.students = students;
             this.groupCount = groupCount;
             Name = "FrmManualGroup";
             Text = "Grupları Kendin Belirle";
-            Size = new Size(520, 600);
+            Size = new Size(480, 600);
 
-            dgvAssignments = new DataGridView
-            {
-                Name = "dgvAssignments",
-                Dock = DockStyle.Fill,
-                AllowUserToAddRows = false,
-                RowHeadersVisible = false,
-                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
-                BackgroundColor = Color.White
-            };
-            dgvAssignments.Columns.Add(new DataGridViewTextBoxColumn { Name = "Student", HeaderText = "Öğrenci Adı", ReadOnly = true });
-            DataGridViewComboBoxColumn groupColumn = new DataGridViewComboBoxColumn { Name = "Group", HeaderText = "Grup" };
-            for (int i = 1; i <= groupCount; i++)
-            {
-                groupColumn.Items.Add("Grup " + i);
-            }
-            dgvAssignments.Columns.Add(groupColumn);
+            // One row per student: the name and a choice of "Grup 1" … "Grup N".
+            FlowLayoutPanel pnlStudents = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true, Padding = new Padding(10) };
             foreach (string student in students)
             {
-                dgvAssignments.Rows.Add(student, null);
+                ComboBox cmbGroup = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 150 };
+                for (int i = 1; i <= groupCount; i++)
+                {
+                    cmbGroup.Items.Add("Grup " + i);
+                }
+                groupChoices.Add(cmbGroup);
+
+                FlowLayoutPanel row = new FlowLayoutPanel { AutoSize = true };
+                row.Controls.Add(new Label { Text = student, Width = 250 });
+                row.Controls.Add(cmbGroup);
+                pnlStudents.Controls.Add(row);
             }
 
             Button btnSaveGroups = new Button { Name = "btnSaveGroups", Text = "Grupları Kaydet ve Ligi Başlat", Dock = DockStyle.Bottom, Height = 50, BackColor = Color.LimeGreen, FlatStyle = FlatStyle.Flat, Font = new Font("Segoe UI", 9F, FontStyle.Bold) };
             btnSaveGroups.FlatAppearance.BorderSize = 0;
             btnSaveGroups.Click += btnSaveGroups_Click;
 
-            Controls.Add(dgvAssignments);
+            Controls.Add(pnlStudents);
             Controls.Add(btnSaveGroups);
         }
 
         private void btnSaveGroups_Click(object? sender, EventArgs e)
         {
-            dgvAssignments.EndEdit();
-            if (dgvAssignments.Rows.Cast<DataGridViewRow>().Any(r => r.Cells["Group"].Value == null))
+            if (groupChoices.Any(c => c.SelectedIndex == -1))
             {
                 MessageBox.Show("Lütfen her öğrenciye bir grup seçin.", "Uyarı", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -64,19 +61,20 @@ namespace BilisimLigi
             using (var connection = new SqliteConnection(DatabaseHelper.ConnectionString))
             {
                 connection.Open();
-                Dictionary<string, long> groupIds = new Dictionary<string, long>();
+                // The groups are inserted in order, so group i's id is groupIds[i - 1].
+                List<long> groupIds = new List<long>();
                 for (int i = 1; i <= groupCount; i++)
                 {
                     using var command = new SqliteCommand("INSERT INTO Groups (Name) VALUES (@Name); SELECT last_insert_rowid();", connection);
                     command.Parameters.AddWithValue("@Name", "Grup " + i);
-                    groupIds["Grup " + i] = Convert.ToInt64(command.ExecuteScalar());
+                    groupIds.Add(Convert.ToInt64(command.ExecuteScalar()));
                 }
 
-                foreach (DataGridViewRow row in dgvAssignments.Rows)
+                for (int i = 0; i < students.Count; i++)
                 {
                     using var command = new SqliteCommand("INSERT INTO Students (Name, CurrentGroupId) VALUES (@Name, @GroupId)", connection);
-                    command.Parameters.AddWithValue("@Name", row.Cells["Student"].Value);
-                    command.Parameters.AddWithValue("@GroupId", groupIds[(string)row.Cells["Group"].Value]);
+                    command.Parameters.AddWithValue("@Name", students[i]);
+                    command.Parameters.AddWithValue("@GroupId", groupIds[groupChoices[i].SelectedIndex]);
                     command.ExecuteNonQuery();
                 }
             }
