@@ -81,10 +81,11 @@ namespace BilisimLigi
 
             MessageBox.Show("Öğrenciler seçtiğiniz gruplara kaydedildi!", "Başarılı", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-            // Setup and this dialog are hidden, not closed, as FrmSetup does before the main panel.
+            // Setup is hidden, as it hides itself before the main panel. This dialog ends, and the
+            // panel runs in the program's own message loop, so that closing it ends the program.
             Application.OpenForms["FrmSetup"]?.Hide();
-            this.Hide();
-            new FrmMain().ShowDialog();
+            Close();
+            new FrmMain().Show();
         }
     }
 }
