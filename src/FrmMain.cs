@@ -120,6 +120,7 @@ namespace BilisimLigi
 
             // Nothing is selected until the teacher picks a student; after a change the same
             // student stays selected.
+            dgvStudents.CurrentCell = null;
             dgvStudents.ClearSelection();
             foreach (DataGridViewRow row in dgvStudents.Rows)
             {
