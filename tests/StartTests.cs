@@ -16,7 +16,7 @@ public class StartTests : UiTest
 
     /// <summary>
     /// Starts the program anew, DatabaseHelper reading the remembered league again, and returns the
-    /// first form it opens, closed.
+    /// first form it opens, disposed, as closing the main panel would end the message loops that follow.
     /// </summary>
     private static Form Start()
     {
@@ -26,7 +26,7 @@ public class StartTests : UiTest
         timer.Tick += (s, e) =>
         {
             opened ??= Application.OpenForms[0];
-            opened.Close();
+            opened.Dispose();
         };
         timer.Start();
         typeof(DatabaseHelper).Assembly.EntryPoint!.Invoke(null, null);
