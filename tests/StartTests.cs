@@ -10,7 +10,10 @@ public class StartTests : UiTest
         Assert.IsType<FrmSetup>(Start());
         Assert.Empty(Directory.GetFiles(AppFolder, "*.db"));
 
-        CreateLeague("6-A", ("Ali Veli", null));
+        CreateLeague("6-A");
+        Assert.IsType<FrmSetup>(Start());
+
+        Exec("INSERT INTO Students (Name) VALUES ('Ali Veli')");
         Assert.IsType<FrmMain>(Start());
     }
 
