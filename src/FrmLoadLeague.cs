@@ -26,9 +26,8 @@ namespace BilisimLigi
                 lstLeagues.Items.Add(Path.GetFileNameWithoutExtension(file));
             }
 
-            Button btnOpen = new Button { Name = "btnOpen", Text = "Seçili Ligi Aç", Dock = DockStyle.Bottom, Height = 50, BackColor = Color.SteelBlue, FlatStyle = FlatStyle.Flat, Font = new Font("Segoe UI", 9F, FontStyle.Bold) };
-            btnOpen.FlatAppearance.BorderSize = 0;
-            btnOpen.Click += btnOpen_Click;
+            Button btnOpen = FrmMain.CreateButton("btnOpen", "Seçili Ligi Aç", Color.SteelBlue, btnOpen_Click);
+            btnOpen.Dock = DockStyle.Bottom;
 
             Controls.Add(lstLeagues);
             Controls.Add(btnOpen);

@@ -64,7 +64,8 @@ namespace BilisimLigi
             FormClosed += (s, e) => Application.Exit();
         }
 
-        private static Button CreateButton(string name, string text, Color color, EventHandler click)
+        // The panel's button style, also used by the dialogs that open the panel.
+        internal static Button CreateButton(string name, string text, Color color, EventHandler click)
         {
             Button button = new Button { Name = name, Text = text, Width = 310, Height = 45, BackColor = color, FlatStyle = FlatStyle.Flat, Font = new Font("Segoe UI", 9F, FontStyle.Bold) };
             button.FlatAppearance.BorderSize = 0;

@@ -42,9 +42,8 @@ namespace BilisimLigi
                 pnlStudents.Controls.Add(row);
             }
 
-            Button btnSaveGroups = new Button { Name = "btnSaveGroups", Text = "Grupları Kaydet ve Ligi Başlat", Dock = DockStyle.Bottom, Height = 50, BackColor = Color.LimeGreen, FlatStyle = FlatStyle.Flat, Font = new Font("Segoe UI", 9F, FontStyle.Bold) };
-            btnSaveGroups.FlatAppearance.BorderSize = 0;
-            btnSaveGroups.Click += btnSaveGroups_Click;
+            Button btnSaveGroups = FrmMain.CreateButton("btnSaveGroups", "Grupları Kaydet ve Ligi Başlat", Color.LimeGreen, btnSaveGroups_Click);
+            btnSaveGroups.Dock = DockStyle.Bottom;
 
             Controls.Add(pnlStudents);
             Controls.Add(btnSaveGroups);
