@@ -14,19 +14,21 @@ namespace BilisimLigi
 
         // With no remembered league, or its file gone, the string is empty: nothing is created and
         // Program opens setup.
-        public static string ConnectionString { get; private set; } = ConnectionStringFor(File.Exists(LastLeagueFile) ? File.ReadAllText(LastLeagueFile).Trim() : "");
+        public static string ConnectionString { get; private set; } = RememberedLeague();
 
-        private static string ConnectionStringFor(string className)
+        private static string DbPath(string className) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, className + ".db");
+
+        private static string RememberedLeague()
         {
-            string dbPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, className + ".db");
-            return className != "" && File.Exists(dbPath) ? "Data Source=" + dbPath : "";
+            string className = File.Exists(LastLeagueFile) ? File.ReadAllText(LastLeagueFile).Trim() : "";
+            return className != "" && File.Exists(DbPath(className)) ? new SqliteConnectionStringBuilder { DataSource = DbPath(className) }.ToString() : "";
         }
 
         // Points the program at the league's file, creating it and any missing table, and
         // remembers the league for the next start.
         public static void SetAndInitializeDatabase(string className)
         {
-            ConnectionString = "Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, className + ".db");
+            ConnectionString = new SqliteConnectionStringBuilder { DataSource = DbPath(className) }.ToString();
             File.WriteAllText(LastLeagueFile, className);
 
             using var conn = new SqliteConnection(ConnectionString);
