@@ -38,8 +38,8 @@ public class FrmSettings : Form
     }
 
     /// <summary>
-    /// Copies the stored settings into the controls, or inserts defaults when no settings row
-    /// exists, then fills the behaviour grid.
+    /// Copies the stored settings into the controls, or inserts defaults and shows them when no
+    /// settings row exists, then fills the behaviour grid.
     /// </summary>
     private void FrmSettings_Load(object? sender, EventArgs e)
     {
@@ -70,6 +70,10 @@ public class FrmSettings : Form
             // Eğer ayar yoksa varsayılan ekle
             using var insertCmd = new SqliteCommand("INSERT INTO Settings (BaseScore, AbsentRule, AbsentPenalty, BonusIndividual, BonusGroup) VALUES (100, 1, 0, 10, 10)", conn);
             insertCmd.ExecuteNonQuery();
+            nudBaseScore.Value = 100;
+            rbAbsNormal.Checked = true;
+            nudBonusInd.Value = 10;
+            nudBonusGroup.Value = 10;
         }
         LoadBehaviors();
     }

@@ -12,7 +12,7 @@ public class FrmSettingsTests : UiTest
     }
 
     [Fact]
-    public void LoadsTheStoredSettingsAndSavesChangedOnes()
+    public void LoadsTheStoredOrDefaultSettingsAndSavesChangedOnes()
     {
         CreateLeague("6-A");
         Exec("UPDATE Settings SET BaseScore = 50, AbsentRule = 3, AbsentPenalty = 7, BonusIndividual = 4, BonusGroup = 6");
@@ -26,6 +26,13 @@ public class FrmSettingsTests : UiTest
         Run(() => Click(settings, "btnSaveSettings"));
         Assert.Equal("Genel ayarlar başarıyla güncellendi!", Messages.Single());
         Assert.Equal(new object[] { 80L, 2L, 7L, 4L, 6L }, Table("SELECT BaseScore, AbsentRule, AbsentPenalty, BonusIndividual, BonusGroup FROM Settings").Single());
+
+        // A league file without its settings row: the inserted defaults are shown, so saving one change keeps them.
+        Exec("DELETE FROM Settings; DELETE FROM sqlite_sequence WHERE name = 'Settings'");
+        settings = ShowSettings();
+        Find<NumericUpDown>(settings, "nudBonusGroup").Value = 3;
+        Run(() => Click(settings, "btnSaveSettings"));
+        Assert.Equal(new object[] { 100L, 1L, 0L, 10L, 3L }, Table("SELECT BaseScore, AbsentRule, AbsentPenalty, BonusIndividual, BonusGroup FROM Settings").Single());
     }
 
     [Fact]
