@@ -207,13 +207,13 @@ namespace BilisimLigi
 
                 // Start each preview at the first row so the title block is drawn on page one.
                 printRowIndex = 0;
-                PrintDocument pd = new PrintDocument();
+                using PrintDocument pd = new PrintDocument();
                 pd.PrintPage += new PrintPageEventHandler(PrintDocument_PrintPage);
                 pd.DefaultPageSettings.Landscape = false;
 
                 // The preview dialog raises PrintPage once per page until HasMorePages is false.
                 // Printing from the dialog runs the same handler again from the first page.
-                PrintPreviewDialog ppd = new PrintPreviewDialog { Document = pd, Width = 800, Height = 600 };
+                using PrintPreviewDialog ppd = new PrintPreviewDialog { Document = pd, Width = 800, Height = 600 };
                 ppd.ShowDialog();
             }
             catch (Exception ex)
@@ -229,12 +229,12 @@ namespace BilisimLigi
             // where it was.
             if (g == null) return;
 
-            Font fontTitle = new Font("Arial", 18, FontStyle.Bold);
-            Font fontSubTitle = new Font("Arial", 12, FontStyle.Italic);
-            Font fontHeader = new Font("Arial", 11, FontStyle.Bold);
-            Font fontCell = new Font("Arial", 11, FontStyle.Regular);
+            using Font fontTitle = new Font("Arial", 18, FontStyle.Bold);
+            using Font fontSubTitle = new Font("Arial", 12, FontStyle.Italic);
+            using Font fontHeader = new Font("Arial", 11, FontStyle.Bold);
+            using Font fontCell = new Font("Arial", 11, FontStyle.Regular);
             Brush brush = Brushes.Black;
-            Pen pen = new Pen(Color.Black, 1);
+            using Pen pen = new Pen(Color.Black, 1);
 
             int yPos = 50;
             int xPos = 50;
@@ -289,7 +289,7 @@ namespace BilisimLigi
                 totalWeight += weights[i];
             }
 
-            var sf = new StringFormat();
+            using var sf = new StringFormat();
             sf.Trimming = StringTrimming.EllipsisCharacter;
             sf.FormatFlags = StringFormatFlags.NoClip;
 
