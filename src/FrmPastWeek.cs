@@ -242,23 +242,23 @@ namespace BilisimLigi
             // 1. Sadece ilk sayfada en üstteki Başlık ve Tarih yazısını çiz
             if (printRowIndex == 0)
             {
-                // Okulun adını veritabanı dosyasının adından çek
-                string okulAdi = "";
+                // Sınıfın adını veritabanı dosyasının adından çek
+                string className = "";
                 try
                 {
-                    // The school name is the database file name without its extension. If the
+                    // The class name is the database file name without its extension. If the
                     // connection string cannot be parsed, the name stays empty and the plain
                     // "SINIF LİGİ" title is used.
-                    var builder = new Microsoft.Data.Sqlite.SqliteConnectionStringBuilder(BilisimLigi.DatabaseHelper.ConnectionString);
-                    okulAdi = Path.GetFileNameWithoutExtension(builder.DataSource);
+                    var builder = new SqliteConnectionStringBuilder(DatabaseHelper.ConnectionString);
+                    className = Path.GetFileNameWithoutExtension(builder.DataSource);
                 }
                 catch { }
 
-                // Okul adını BÜYÜK HARFE çevirip başlığın başına ekliyoruz
-                string dinamikBaslik = string.IsNullOrEmpty(okulAdi) ? "SINIF LİGİ" : okulAdi.ToUpper() + " SINIF LİGİ";
+                // Sınıf adını BÜYÜK HARFE çevirip başlığın başına ekliyoruz
+                string title = string.IsNullOrEmpty(className) ? "SINIF LİGİ" : className.ToUpper() + " SINIF LİGİ";
 
-                // Yeni dinamik başlığı ekrana/panoya bas
-                g.DrawString(dinamikBaslik + " - " + targetWeekName, fontTitle, brush, xPos, yPos);
+                // Başlığı ekrana/panoya bas
+                g.DrawString(title + " - " + targetWeekName, fontTitle, brush, xPos, yPos);
                 yPos += 35;
                 
                 string currentTabName = tabControl.SelectedTab?.Text ?? "";
