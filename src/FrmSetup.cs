@@ -152,9 +152,7 @@ namespace BilisimLigi
                     using (var command = new SqliteCommand(sqlGroup, connection))
                     {
                         command.Parameters.AddWithValue("@Name", "Grup " + i);
-                        object? groupIdObj = command.ExecuteScalar();
-                        int groupId = groupIdObj != null ? Convert.ToInt32(groupIdObj) : 0;
-                        groupIds.Add(groupId);
+                        groupIds.Add(Convert.ToInt32(command.ExecuteScalar()));
                     }
                 }
 
@@ -188,8 +186,7 @@ namespace BilisimLigi
             MessageBox.Show("Öğrenciler gruplara başarıyla dağıtıldı ve veritabanına kaydedildi!", "Başarılı", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             this.Hide();
-            FrmMain anaPanel = new FrmMain();
-            anaPanel.ShowDialog();
+            new FrmMain().ShowDialog();
         }
 
         // Seçili öğrenciyi silme fonksiyonu
